@@ -65,8 +65,7 @@ public class Multi1 : MonoBehaviour
 
     public void cikis()
     {
-        if (GUILayout.Button("Sign Out"))
-            ((PlayGamesPlatform)Social.Active).SignOut();
+        ((PlayGamesPlatform)Social.Active).SignOut();
     }
 
 
