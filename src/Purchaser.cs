@@ -126,11 +126,11 @@ public class Purchaser : MonoBehaviour, IStoreListener
     {
         if (string.Equals(args.purchasedProduct.definition.id, x10k, StringComparison.Ordinal))
         {
-            PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency") + 100000);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 100000);
         }
         else if (string.Equals(args.purchasedProduct.definition.id, x40k, StringComparison.Ordinal))
         {
-            PlayerPrefs.SetInt("Currency", PlayerPrefs.GetInt("Currency") + 400000);
+            PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 400000);
         }
         else if (string.Equals(args.purchasedProduct.definition.id, xallgun, StringComparison.Ordinal))
         {

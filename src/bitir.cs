@@ -105,8 +105,8 @@ public class bitir : MonoBehaviour {
 
 
 				// A landing counts only with z between 130 and 235, both bounds exclusive. Exactly
-				// 180 matches neither range.
-				if ((transform.parent.eulerAngles.z < 235 && transform.parent.eulerAngles.z > 180) || (transform.parent.eulerAngles.z < 180 && transform.parent.eulerAngles.z > 130) ) {
+				// 180, the blade straight down, falls in the second range.
+				if ((transform.parent.eulerAngles.z < 235 && transform.parent.eulerAngles.z > 180) || (transform.parent.eulerAngles.z <= 180 && transform.parent.eulerAngles.z > 130) ) {
 				
 					transform.parent.parent.GetComponent<Rigidbody> ().isKinematic = true;
 
