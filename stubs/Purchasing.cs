@@ -52,7 +52,8 @@ namespace UnityEngine.Purchasing {
 	public class Product {
 		public ProductDefinition definition;
 		public ProductMetadata metadata;
-		public bool availableToPurchase;
+		// Only what the catalogue prices can be bought; a price taken off makes it unavailable.
+		public bool availableToPurchase { get { return UnityPurchasing.catalogue.ContainsKey (definition.id); } }
 	}
 
 	public class ProductCollection {
@@ -77,8 +78,7 @@ namespace UnityEngine.Purchasing {
 			var magaza = new UnityPurchasing { dinleyici = listener, products = new ProductCollection () };
 			magaza.products.liste = builder.urunler.Select (id => new Product {
 				definition = new ProductDefinition { id = id, storeSpecificId = id },
-				metadata = new ProductMetadata { localizedPriceString = catalogue.GetValueOrDefault (id, "") },
-				availableToPurchase = catalogue.ContainsKey (id)
+				metadata = new ProductMetadata { localizedPriceString = catalogue.GetValueOrDefault (id, "") }
 			}).ToList ();
 			if (magaza.products.liste.Any (p => p.availableToPurchase)) listener.OnInitialized (magaza, magaza);
 			else listener.OnInitializeFailed (InitializationFailureReason.NoProductsAvailable);
