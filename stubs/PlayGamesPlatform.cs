@@ -15,8 +15,9 @@ namespace GooglePlayGames {
 		}
 		public void Authenticate (Action<bool> callback) {
 			userName = Environment.GetEnvironmentVariable ("PLAY_GAMES_PLAYER");
-			if (!string.IsNullOrEmpty (userName)) image = new Texture2D ();
-			callback (image != null);
+			bool girdi = !string.IsNullOrEmpty (userName);
+			image = girdi ? new Texture2D () : null;
+			callback (girdi);
 		}
 		public void ShowLeaderboardUI () {
 			Debug.Log ("Leaderboard opened");
