@@ -54,14 +54,10 @@ public class Purchaser : MonoBehaviour, IStoreListener
         {
             return;
         }
-        x10ke.text = m_StoreController.products.WithID(x10k).metadata.localizedPriceString
-          .ToString();
-        x40ke.text = m_StoreController.products.WithID(x40k).metadata.localizedPriceString
-          .ToString();
-        allgune.text = m_StoreController.products.WithID("allgun").metadata.localizedPriceString
-          .ToString();
-        removeadse.text = m_StoreController.products.WithID("removeads").metadata.localizedPriceString
-          .ToString();
+        x10ke.text = m_StoreController.products.WithID(x10k).metadata.localizedPriceString;
+        x40ke.text = m_StoreController.products.WithID(x40k).metadata.localizedPriceString;
+        allgune.text = m_StoreController.products.WithID(xallgun).metadata.localizedPriceString;
+        removeadse.text = m_StoreController.products.WithID(removeads).metadata.localizedPriceString;
     }
 
     private bool IsInitialized()
