@@ -12,8 +12,8 @@ public GameObject bitirr;
 	Vector3 temp, temp2;
 	public GameObject objee, combo_obje;
 	float degz;
-	int i;
-	bool degg = true ;
+	int temas_say;
+	bool sallanabilir = true ;
 
 	bool carpti;
     public float yPos;
@@ -46,15 +46,15 @@ public GameObject bitirr;
         
     }
     void OnCollisionEnter(Collision collision) {
-        // degg allows one shake per restart cycle. It becomes true again only when the contact
+        // sallanabilir allows one shake per restart cycle. It becomes true again only when the contact
         // count triggers a restart.
-        if (collision.gameObject.tag != "gold" && !carpti && degg) {
+        if (collision.gameObject.tag != "gold" && !carpti && sallanabilir) {
 			if (PlayerPrefs.GetInt ("Effect") == 1) {
 				transform.GetChild (0).GetComponent<AudioSource> ().Play ();
 			}
 			carpti = true;
 
-            degg = false;
+            sallanabilir = false;
             StartCoroutine(CamShake());
 
         }
@@ -75,15 +75,15 @@ public GameObject bitirr;
 
 
 
-				// i is not cleared when contact ends, so separate touches add up. The 11th contact
+				// temas_say is not cleared when contact ends, so separate touches add up. The 11th contact
 				// step triggers a restart.
-				i++;
+				temas_say++;
 
-				if (i > 10) {
+				if (temas_say > 10) {
 				
 					bitirr.GetComponent<bitir> ().restart ();
-					degg = true;
-					i = 0;
+					sallanabilir = true;
+					temas_say = 0;
 				}
 
 			

@@ -11,16 +11,16 @@ public class ses_kapat : MonoBehaviour
 	{
 	}
 
-	private void OnTriggerEnter(Collider asd)
+	private void OnTriggerEnter(Collider other)
 	{
-		if (asd.gameObject.tag == "gold")
+		if (other.gameObject.tag == "gold")
 		{
 			// A missing "Money" key reads as 0, so the first pickup saves 10.
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 10);
 			// Deactivated, this pickup cannot trigger again.
-			asd.gameObject.SetActive(false);
+			other.gameObject.SetActive(false);
 		}
-		if (asd.gameObject.tag != "gold")
+		if (other.gameObject.tag != "gold")
 		{
 			Sound.Stop();
 			Sound.loop = false;
